@@ -133,17 +133,17 @@ public static class Scene
 
     public static int Clones() => GameObject.FindObjectsOfType<GameObject>().Count(g => g.name.EndsWith("(Clone)"));
 
-    static string Points(LineRenderer line) => string.Join(" ", Enumerable.Range(0, line.positionCount).Select(line.GetPosition));
+    static string Points(int count, Func<int, Vector3> point) => string.Join(" ", Enumerable.Range(0, count).Select(point));
 
     public static void Print(string line)
     {
         var top = Faces.Face2.GetComponent<SpriteShapeController>().spline;
         Console.WriteLine($"> {line}");
         Console.WriteLine($"  L {Prism.L}  C {Prism.C}  H {Prism.H}  isometric {Prism.Isometric}  move sound volume {Prism.MoveSound.volume}");
-        Console.WriteLine($"  Face1 {Points(Prism.Face1)}");
-        Console.WriteLine($"  Face2 {Points(Prism.Face2)} at {Prism.Face2tra.position}");
+        Console.WriteLine($"  Face1 {Points(5, Prism.Face1.GetPosition)}");
+        Console.WriteLine($"  Face2 {Points(5, Prism.Face2.GetPosition)} at {Prism.Face2tra.position}");
         Console.WriteLine($"  camera at {Prism.camera.transform.position} size {Prism.camera.orthographicSize}  line width {Prism.Face1.startWidth:0.##}  background {Prism.Background.localScale} offset {Prism.Background.GetComponent<Renderer>().material.mainTextureOffset}");
-        Console.WriteLine($"  faces shown {Faces.Face1.activeInHierarchy}  front scale {Faces.Face1.transform.localScale}  top {string.Join(" ", Enumerable.Range(0, 4).Select(top.GetPosition))}");
+        Console.WriteLine($"  faces shown {Faces.Face1.activeInHierarchy}  front scale {Faces.Face1.transform.localScale}  top {Points(4, top.GetPosition)}");
         Console.WriteLine($"  body at {Sweep.Body.transform.position}  clones {Clones()}  sweep sound {(Sweep.SweepSound.isPlaying ? "playing" : "stopped")}");
         Console.WriteLine($"  Vertex1 {Prism.Vertex1.GetPosition(0)} to {Prism.Vertex1.GetPosition(1)}");
         Console.WriteLine($"  collider {string.Join(" ", Collider.pol.GetPath(0))}");
