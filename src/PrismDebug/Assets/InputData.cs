@@ -27,7 +27,6 @@ public class InputData : MonoBehaviour
         {
             GameObject.Find("PrismNuclia").GetComponent<prismeditor>().Comprimento = Data;
         }
-        InputField Filepath = gameObject.GetComponent<InputField>();
-        Data = float.Parse(Filepath.text);
+        Data = float.Parse(gameObject.GetComponent<InputField>().text);
     }
 }
