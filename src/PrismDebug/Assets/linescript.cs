@@ -21,11 +21,8 @@ public class linescript : MonoBehaviour {
 
 	void Update() {
 
-        var v1 = origin.position;
-        var v2 = destination.position;
-        
-		lineRenderer.SetPosition(1, v2);
-		lineRenderer.SetPosition(0, v1);
+		lineRenderer.SetPosition(1, destination.position);
+		lineRenderer.SetPosition(0, origin.position);
 
 	}
 }
